@@ -44,3 +44,15 @@ public class ParticleManager : MonoBehaviour
 				}
 		}
 }
+
+/// <summary>
+/// The effects ParticleManager plays, one shared object each.
+/// </summary>
+public enum ParticleIndex
+{
+		PFX_PLAYER_HIT,
+		PFX_CRUSHED,
+		PFX_BUMPED,
+		PFX_PROJECTILE1,
+		PFX_PLAYER_VANISH
+}
