@@ -26,7 +26,17 @@ public class BlastController : MonoBehaviour
 	
 	void Update () 
 	{
-
+		// Once no blast object is left, the results show once as a passed level.
+		if(m_noBlastObjectsLeft && m_showUIResults)
+		{
+			m_gameOverTimer += Time.deltaTime;
+			if(m_gameOverTimer > m_gameOverTimerMax && m_UIResultsObj)
+			{
+				m_showUIResults = false;
+				m_UIResultsObj.GetComponent<UIResults>().Enable(true);
+				m_UIResultsObj.GetComponent<UIResults>().UpdateResults(true);
+			}
+		}
 	}
 	
 	public void RegisterBlastObj(GameObject a_obj)

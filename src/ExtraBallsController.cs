@@ -82,6 +82,16 @@ public class ExtraBallsController : MonoBehaviour
 	
 	public void UpdateExtraBallInfo(bool a_visable = true)
 	{
+		string l_extraBalls = m_extraBallsMenu.GetComponent<ExtraBallsMenu>().GetExtraBalls().ToString();
+		if(m_extraBallText)
+		{
+			m_extraBallText.GetComponent<SpriteText>().Text = l_extraBalls;
+			EZGUIHelpFuncs.EnableGUI(m_extraBallText, a_visable);
+		}
+		if(m_useBtn)
+		{
+			m_useBtn.GetComponent<ExtraBallUseBtn>().SetText(l_extraBalls);
+		}
 	}
 	
 	void UseBtn(ref POINTER_INFO ptr)

@@ -71,7 +71,6 @@ public class ExtraBallsMenu : MonoBehaviour
 				m_gameplayController.GetComponent<Gameplay>().Pause();
 			}
 			EZGUIHelpFuncs.EnableGUI(this.gameObject, false);
-			m_extraBalls = 0;
 			// Queues the delayed use-or-buy button again after the panel closes.
 			m_UIPauseMenu.GetComponent<UIPauseMenu>().m_ballInfo.GetComponent<ExtraBallsController>().ShowBtn();
 		}

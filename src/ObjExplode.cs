@@ -87,6 +87,15 @@ public class ObjExplode : MonoBehaviour {
 		}
 	}
 	
+	void OnCollisionEnter(Collision a_obj)
+	{
+		// The player hitting the object sets it off.
+		if( a_obj.gameObject.tag == "Player" )
+		{
+			Explode();
+		}
+	}
+	
 	void OnTriggerEnter(Collider a_obj)
 	{
 		if( m_hasBeenHit )

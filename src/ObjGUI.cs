@@ -35,7 +35,7 @@ public class ObjGUI : MonoBehaviour {
 		}
 	}
 	
-	void PunchStopped ()
+	void PathingEnded ()
 	{		
 		// Restarts the punch only while m_loopPunchForever is set.
 		if(m_loopPunchForever)
@@ -77,7 +77,7 @@ public class ObjGUI : MonoBehaviour {
 	
 	public void EnableiTween( bool a_loopPunchForever )
 	{
-		// Stored before the punch starts so PunchStopped sees the new value.
+		// Stored before the punch starts so PathingEnded sees the new value.
 		m_loopPunchForever = a_loopPunchForever;
 		iTween.PunchScale(gameObject, iTween.Hash("name","punch","amount",m_hitPunchScale,"time",m_hitPunchTransitionTime,
 							  "looptype",m_loopOption,"oncomplete","PathingEnded"));

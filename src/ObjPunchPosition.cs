@@ -59,7 +59,7 @@ public class ObjPunchPosition : MonoBehaviour {
 		}
 	}
 	
-	void PunchStopped ()
+	void PathingEnded ()
 	{		
 		if(m_loopPunchForever)
 		{

@@ -214,6 +214,11 @@ public class Player : MonoBehaviour
 				// than 300.
 				m_previousPower = power;
 
+				if (m_gameplayController != null)
+				{
+						m_gameplayController.GetComponent<Gameplay>().IncBallThrown();
+				}
+
 				// Tutorial
 				if (m_UITutorialSwiping != null)
 				{
