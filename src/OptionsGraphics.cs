@@ -76,9 +76,9 @@ public class OptionsGraphics : MonoBehaviour
 								m_constantObj.GetComponent<ConstantObj>().PlaySoundEffectBtn();
 						}
 
-						// StateName is read after the toggle has already changed; "Checked" here
-						// is taken to mean the tap must be undone in LateUpdate.
-						if (m_normalGraphicsBtn.GetComponent<UIStateToggleBtn>().StateName == "Checked")
+						// StateName is read after the toggle has already changed; "Unchecked" here
+						// means the active option was tapped, so LateUpdate checks it again.
+						if (m_normalGraphicsBtn.GetComponent<UIStateToggleBtn>().StateName == "Unchecked")
 						{
 								m_updateNormalToChecked = true;
 						}
@@ -97,7 +97,7 @@ public class OptionsGraphics : MonoBehaviour
 								m_constantObj.GetComponent<ConstantObj>().PlaySoundEffectBtn();
 						}
 
-						if (m_highGraphicsBtn.GetComponent<UIStateToggleBtn>().StateName == "Checked")
+						if (m_highGraphicsBtn.GetComponent<UIStateToggleBtn>().StateName == "Unchecked")
 						{
 								m_updateHighToChecked = true;
 						}

@@ -116,6 +116,7 @@ public class UINavMenu : MonoBehaviour
 				if(levelNum != -1)
 				{
 					int zone = m_levelController.GetComponent<LevelController>().m_currentZone;
+					m_levelController.GetComponent<LevelController>().m_currentLevelNum = levelNum;
 				
 					if(m_constantObj)
 					{
