@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -125,43 +124,34 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Fetches a file or http URL for real; a coroutine that yields it waits until it is done.
+	/// Fetches a file or http URL for real when it is made, so the frame waits for it.
 	/// </summary>
 	public class WWW
 	{
-		Task<string> m_fetch;
+		public readonly string text = "";
+		public readonly string error;
 
 		public WWW(string a_url)
 		{
-			m_fetch = Task.Run(() => Fetch(a_url));
-		}
-
-		static string Fetch(string a_url)
-		{
-			Uri l_uri = new Uri(a_url);
-			if(l_uri.IsFile)
+			try
 			{
-				return File.ReadAllText(l_uri.LocalPath);
+				Uri l_uri = new Uri(a_url);
+				if(l_uri.IsFile)
+				{
+					text = File.ReadAllText(l_uri.LocalPath);
+				}
+				else
+				{
+					using(HttpClient l_client = new HttpClient())
+					{
+						text = l_client.GetStringAsync(l_uri).Result;
+					}
+				}
 			}
-			using(HttpClient l_client = new HttpClient())
+			catch(Exception l_error)
 			{
-				return l_client.GetStringAsync(l_uri).Result;
+				error = l_error.GetBaseException().Message;
 			}
-		}
-
-		public bool isDone
-		{
-			get { return m_fetch.IsCompleted; }
-		}
-
-		public string error
-		{
-			get { return m_fetch.IsFaulted ? m_fetch.Exception.GetBaseException().Message : null; }
-		}
-
-		public string text
-		{
-			get { return m_fetch.IsCompletedSuccessfully ? m_fetch.Result : ""; }
 		}
 	}
 

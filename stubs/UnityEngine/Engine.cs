@@ -122,11 +122,6 @@ namespace UnityEngine
 			Broadcast("Update");
 			foreach(KeyValuePair<MonoBehaviour, IEnumerator> l_routine in s_routines.ToArray())
 			{
-				WWW l_fetch = l_routine.Value.Current as WWW;
-				if(l_fetch != null && !l_fetch.isDone && l_routine.Key)
-				{
-					continue;
-				}
 				if(!l_routine.Key || !l_routine.Value.MoveNext())
 				{
 					s_routines.Remove(l_routine);
@@ -244,6 +239,10 @@ namespace UnityEngine
 				l_component.m_destroyed = true;
 			}
 			s_objects.Remove(a_obj);
+			if(a_obj.transform.m_parent != null)
+			{
+				a_obj.transform.m_parent.m_children.Remove(a_obj.transform);
+			}
 			foreach(Transform l_child in a_obj.transform.m_children.ToArray())
 			{
 				Remove(l_child.gameObject);

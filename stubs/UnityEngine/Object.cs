@@ -287,7 +287,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Runs to the first yield now, then a step each frame; a yielded WWW is waited for.
+		/// Runs to the first yield now, then a step each frame.
 		/// </summary>
 		public void StartCoroutine(IEnumerator a_routine)
 		{
