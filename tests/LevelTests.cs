@@ -112,7 +112,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void PauseMenuFreezesTimeAndAStuckPlayerGetsTheTutorialAgain()
+	public void PauseMenuFreezesTimeOpensTheTutorialAndAStuckPlayerGetsItAgain()
 	{
 		Start(2);
 		UIPauseMenu l_menu = Tagged<UIPauseMenu>("UIPauseMenu");
@@ -123,7 +123,9 @@ public class LevelTests : Play
 		Run("tap pause");
 		Assert.Equal(1.0f, Time.timeScale);
 		Assert.False(l_menu.m_btnHome.renderer.enabled);
-		Run("tap pause", "tap home");
+		Run("tap pause", "tap tutorial", "wait 1.1");
+		Assert.True(Shown("stepspeed"));
+		Run("tap tutclose", "tap pause", "tap home");
 		Assert.Equal("zones", Application.loadedLevelName);
 		Assert.Equal(1.0f, Time.timeScale);
 		Run("tap zone1", "tap 2", "tap pause", "tap replay", "tap pause", "tap replay", "wait 1.1");
