@@ -218,7 +218,8 @@ public static class Commands
 	}
 
 	/// <summary>
-	/// Each live object: shown or hidden, its text or state, and where it is.
+	/// Each live object: shown or hidden (and its material), its text or state, or where it is and
+	/// how it moves.
 	/// </summary>
 	public static void Show()
 	{
@@ -227,7 +228,7 @@ public static class Commands
 			string l_line = l_obj.name;
 			if(l_obj.renderer != null)
 			{
-				l_line += l_obj.renderer.enabled ? " shown" : " hidden";
+				l_line += (l_obj.renderer.enabled ? " shown" : " hidden") + (l_obj.renderer.material.name != "" ? " in " + l_obj.renderer.material.name : "");
 			}
 			UIButton l_button = l_obj.GetComponent<UIButton>();
 			SpriteText l_text = l_obj.GetComponent<SpriteText>();
@@ -246,7 +247,7 @@ public static class Commands
 			}
 			else
 			{
-				l_line += " at " + l_obj.transform.position;
+				l_line += " at " + l_obj.transform.position + (l_obj.rigidbody != null ? " moving " + l_obj.rigidbody.velocity : "");
 			}
 			Console.WriteLine(l_line);
 		}
