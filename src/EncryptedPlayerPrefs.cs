@@ -26,6 +26,6 @@ public static class EncryptedPlayerPrefs
 	
 	static string Check(string a_key, string a_value)
 	{
-		return System.Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(a_key + ":" + a_value)));
+		return System.BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(a_key + ":" + a_value)));
 	}
 }
