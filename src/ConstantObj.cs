@@ -87,7 +87,7 @@ public class ConstantObj : MonoBehaviour
 	public void PauseMusic(bool a_pause)
 	{
 		m_musicPaused = a_pause;
-		if(a_pause && m_music && m_music.audio.isPlaying)
+		if(a_pause && m_music)
 		{
 			m_music.audio.Pause();
 		}

@@ -33,11 +33,11 @@ public class InAppPurchases : MonoBehaviour
 			// Stored where LevelController.GetAllZoneStatus reads it, so the zone opens without a reload.
 			EncryptedPlayerPrefs.SetInt("zone" + a_productId.Substring(m_zoneProduct.Length) + "unlocked", 1);
 		}
-		else if(a_productId == "wd2a_unlock_tokens" && GameObject.FindWithTag("UnlockLevelController"))
+		else if(a_productId == "wd2a_unlock_tokens")
 		{
 			GameObject.FindWithTag("UnlockLevelController").GetComponent<UnlockLevelController>().Purchased();
 		}
-		else if(a_productId == "extraballs10" && GameObject.FindWithTag("UIExtraBallsMenu"))
+		else if(a_productId == "extraballs10")
 		{
 			GameObject.FindWithTag("UIExtraBallsMenu").GetComponent<ExtraBallsMenu>().IncreaseExtraBalls(10);
 		}

@@ -44,7 +44,7 @@ public class LevelController : MonoBehaviour
 	
 	public bool IsZoneUnlocked(int a_zone)
 	{
-		return a_zone >= 1 && a_zone <= m_zoneUnlocked.Length && m_zoneUnlocked[a_zone - 1];
+		return m_zoneUnlocked[a_zone - 1];
 	}
 	
 	public int GetNumOfLevelsForZone(int a_zone)

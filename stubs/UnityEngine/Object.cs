@@ -134,16 +134,6 @@ namespace UnityEngine
 			}
 			return a_value;
 		}
-
-		public override bool Equals(object a_other)
-		{
-			return base.Equals(a_other);
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
 	}
 
 	public sealed class GameObject : Object
