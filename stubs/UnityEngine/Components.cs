@@ -172,14 +172,14 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5.0f;
+		float m_orthographicSize = 5.0f;
 
 		/// <summary>
-		/// An orthographic view: the screen spans twice orthographicSize in height around the camera.
+		/// An orthographic view: the screen spans twice m_orthographicSize in height around the camera.
 		/// </summary>
 		public Vector3 ScreenToWorldPoint(Vector3 a_position)
 		{
-			float l_unitsPerPixel = 2.0f * orthographicSize / Screen.height;
+			float l_unitsPerPixel = 2.0f * m_orthographicSize / Screen.height;
 			Vector3 l_offset = new Vector3((a_position.x - Screen.width * 0.5f) * l_unitsPerPixel, (a_position.y - Screen.height * 0.5f) * l_unitsPerPixel, a_position.z);
 			return transform.position + transform.rotation * l_offset;
 		}
