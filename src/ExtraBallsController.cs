@@ -96,9 +96,8 @@ public class ExtraBallsController : MonoBehaviour
 	
 	void UseBtn(ref POINTER_INFO ptr)
 	{
-		// Release, release-off and tap all count as a press.
+		// Release and tap count as a press; a release off the button cancels it.
 		if(ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE ||
-		   ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE_OFF ||
 		   ptr.evt == POINTER_INFO.INPUT_EVENT.TAP)
 		{
 			if(m_constantObj)

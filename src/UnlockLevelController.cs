@@ -134,7 +134,7 @@ public class UnlockLevelController : MonoBehaviour {
 	}
 	
 	private void UseBtn(ref POINTER_INFO ptr){
-		if (ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE || ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE_OFF || ptr.evt == POINTER_INFO.INPUT_EVENT.TAP)
+		if (ptr.evt == POINTER_INFO.INPUT_EVENT.RELEASE || ptr.evt == POINTER_INFO.INPUT_EVENT.TAP)
 		{
 			if(m_constantObj){
 				m_constantObj.GetComponent<ConstantObj>().PlaySoundEffectBtn();

@@ -20,6 +20,16 @@ public class LevelTests : Play
 		return Find(a_star).GetComponent<UIButton>().controlState == UIButton.CONTROL_STATE.DISABLED;
 	}
 
+	/// <summary>
+	/// A press on the button that slides off it before the finger is lifted.
+	/// </summary>
+	static void PressAndReleaseOff(string a_name)
+	{
+		UIButton l_button = Find(a_name).GetComponent<UIButton>();
+		l_button.OnInput(POINTER_INFO.INPUT_EVENT.PRESS, Vector3.zero);
+		l_button.OnInput(POINTER_INFO.INPUT_EVENT.RELEASE_OFF, Vector3.zero);
+	}
+
 	[Fact]
 	public void SwipeLaunchesTheBallAlongTheSwipeAndContactChangeCapsItsSpeed()
 	{
@@ -162,6 +172,8 @@ public class LevelTests : Play
 		Assert.Equal(1.0f, Time.timeScale);
 		Assert.Equal("10", Text("extraballs"));
 		Assert.Equal("10", Text("usecount"));
+		PressAndReleaseOff("use");
+		Assert.Equal("10", Text("usecount"));
 		Run("tap use");
 		Assert.Equal("1", Text("ballinfo"));
 		Assert.Equal("9", Text("usecount"));
@@ -177,6 +189,9 @@ public class LevelTests : Play
 		BillingStore.PayNextPurchase();
 		Run("tap buytokens");
 		Assert.Equal("5 - Unlock Level Tokens remaining.", Text("tokens"));
+		PressAndReleaseOff("usetoken");
+		Assert.False(Levels.IsLevelUnlocked(3));
+		Assert.Equal(5, EncryptedPlayerPrefs.GetInt("numOfTokens", 0));
 		Run("tap usetoken");
 		Assert.True(Levels.IsLevelUnlocked(3));
 		Assert.Equal(4, EncryptedPlayerPrefs.GetInt("numOfTokens", 0));
