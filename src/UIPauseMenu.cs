@@ -80,7 +80,7 @@ public class UIPauseMenu : MonoBehaviour {
 	    		m_gameplayController.GetComponent<Gameplay>().Pause();
 	    		
 	    	//show the menu if game is paused
-	    	if ( m_gameplayController.GetComponent<Gameplay>().IsPaused() )
+	    	if ( m_gameplayController && m_gameplayController.GetComponent<Gameplay>().IsPaused() )
 	    		ShowMenu( true );
 	    	else
 	    		ShowMenu( false );

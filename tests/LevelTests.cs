@@ -143,6 +143,16 @@ public class LevelTests : Play
 		Run("tap pause", "tap replay", "wait 1.1");
 		Assert.True(Shown("stepspeed"));
 		Assert.Equal(0.0f, Time.timeScale);
+		Engine.RegisterScene("nogameplay", () =>
+		{
+			GameObject l_pause = new GameObject("pause");
+			l_pause.AddComponent<Renderer>();
+			l_pause.AddComponent<UIButton>();
+			new GameObject("pausemenu").AddComponent<UIPauseMenu>().m_btnPause = l_pause;
+		});
+		Engine.LoadLevel("nogameplay");
+		Run("tap pause");
+		Assert.True(Shown("pause"));
 	}
 
 	[Fact]
