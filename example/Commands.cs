@@ -157,19 +157,29 @@ public static class Commands
 		UIButton l_button = l_input.GetComponent<UIButton>();
 		Vector3 l_from = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0);
 		Vector3 l_position = l_from;
-		Input.touches = new Touch[] { new Touch { position = l_from } };
+		Pointer(l_from);
 		l_button.OnInput(POINTER_INFO.INPUT_EVENT.PRESS, l_from);
 		Frame();
 		for(int i = 1; i <= 5; i++)
 		{
 			l_position = l_from + new Vector3(a_dx, a_dy, 0) * (Math.Min(i, 4) / 4.0f);
-			Input.touches = new Touch[] { new Touch { position = l_position } };
+			Pointer(l_position);
 			l_button.OnInput(POINTER_INFO.INPUT_EVENT.DRAG, l_position);
 			Frame();
 		}
 		l_button.OnInput(POINTER_INFO.INPUT_EVENT.RELEASE, l_position);
 		Input.touches = new Touch[0];
 		Frame();
+	}
+
+	/// <summary>
+	/// Where the finger is: the mouse, as Unity reports the first touch, and a touch on a device
+	/// that has touch input.
+	/// </summary>
+	static void Pointer(Vector3 a_position)
+	{
+		Input.mousePosition = a_position;
+		Input.touches = Input.touchSupported ? new Touch[] { new Touch { position = a_position } } : new Touch[0];
 	}
 
 	/// <summary>

@@ -20,7 +20,7 @@ public class PlayerInput : MonoBehaviour
 		bool m_dragging = false;
 		bool m_draggingInit = true;
 		/// <summary>
-		/// Always set true in Awake, so the mouse branch in Update is never taken as written.
+		/// Set in Awake: touch where the device supports it, the mouse branch in Update otherwise.
 		/// </summary>
 		bool m_mobileControls = false;
 		bool m_haveBeendragging = false;
@@ -36,7 +36,7 @@ public class PlayerInput : MonoBehaviour
 
 		void Awake()
 		{
-				m_mobileControls = true;
+				m_mobileControls = Input.touchSupported;
 		}
 
 		void Start ()

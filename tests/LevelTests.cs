@@ -41,6 +41,10 @@ public class LevelTests : Play
 		Run("exit floor");
 		Assert.Equal(11.0f, Velocity.x);
 		Assert.InRange(Velocity.y, 9.0f, 11.0f);
+		Input.touchSupported = false;
+		Run("tap pause", "tap replay", "hit floor", "swipe 300 200");
+		Assert.InRange(Velocity.magnitude, 17.0f, 18.1f);
+		Assert.Equal(1.5f, Velocity.x / Velocity.y, 3);
 	}
 
 	[Fact]

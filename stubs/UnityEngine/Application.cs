@@ -31,6 +31,7 @@ namespace UnityEngine
 	{
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 mousePosition;
+		public static bool touchSupported = true;
 
 		public static int touchCount
 		{

@@ -48,6 +48,7 @@ namespace UnityEngine
 			s_fixedTime = 0.0f;
 			Time.timeScale = 1.0f;
 			Input.touches = new Touch[0];
+			Input.touchSupported = true;
 		}
 
 		/// <summary>
