@@ -41,6 +41,7 @@ public class ObjFade : MonoBehaviour {
 		renderer.enabled = false;
 		m_timerToWaitTimer = 0;
 		m_alphaStartVal = 0;
+		m_color.a = 0;
 		m_timer = 0;
 		m_fadeStatus = "FadeIn";
 	}
@@ -98,6 +99,7 @@ public class ObjFade : MonoBehaviour {
 					if(m_fadeInOnceOnly)
 						m_fade = false;
 					
+					m_timer = 0;
 					m_fadeStatus = "FadeIn";
 				}
 			}

@@ -20,6 +20,11 @@ public class LevelTests : Play
 		return Find(a_star).GetComponent<UIButton>().controlState == UIButton.CONTROL_STATE.DISABLED;
 	}
 
+	static float Alpha(string a_name)
+	{
+		return Find(a_name).renderer.material.GetColor("_Color").a;
+	}
+
 	/// <summary>
 	/// A press on the button that slides off it before the finger is lifted.
 	/// </summary>
@@ -191,6 +196,19 @@ public class LevelTests : Play
 		Run("tap use");
 		Assert.Equal("1", Text("ballinfo"));
 		Assert.Equal("9", Text("usecount"));
+	}
+
+	[Fact]
+	public void OutOfThrowsTextFadesInFromNothingAndHoldsOnEachCycle()
+	{
+		Start(2);
+		Find("buyfade").GetComponent<ObjFade>().m_fadeInOnceOnly = false;
+		Run("hit floor", "swipe 300 0", "wait 2.2");
+		Assert.Equal(1.0f, Alpha("buyfade"));
+		Run("tap buy", "tap closeballs", "wait 1.6");
+		Assert.InRange(Alpha("buyfade"), 0.01f, 0.5f);
+		Run("wait 4.65");
+		Assert.Equal(1.0f, Alpha("buyfade"));
 	}
 
 	[Fact]
