@@ -129,9 +129,12 @@ public class RateApp : MonoBehaviour
 						{
 								m_constantObj.GetComponent<ConstantObj>().PlaySoundEffectBtn();
 						}
-						// Only the Android URL is opened, on every platform; the prompt stays open
-						// after this tap.
+						// The platform's store URL is opened; the prompt stays open after this tap.
+#if UNITY_IOS
+						Application.OpenURL(m_iOSRatingURL);
+#else
 						Application.OpenURL(m_androidRatingURL);
+#endif
 						PlayerPrefs.SetInt("HasClickedRatedBtn", 1);
 				}
 		}
