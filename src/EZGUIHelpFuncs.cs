@@ -87,7 +87,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			}
 			else 
 			{
-				EnableGUI( l_child, a_enable );
+				EnableGUI( l_child, a_enable, a_renderOn );
 			}
 		}
 	}

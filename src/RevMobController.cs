@@ -227,6 +227,7 @@ public class RevMobController : MonoBehaviour, IRevMobListener
 	
 	public void RefreshCheckInternetConnection()
 	{
+		m_isConnectedToInternet = false;
 		if(iPhoneSettings.internetReachability == iPhoneNetworkReachability.ReachableViaCarrierDataNetwork || 
 			iPhoneSettings.internetReachability == iPhoneNetworkReachability.ReachableViaLocalAreaNetwork)
 		{

@@ -25,6 +25,7 @@ public class SentryGun : MonoBehaviour
 	void Awake()
 	{
 		m_constantObj = GameObject.FindWithTag("ConstantObj");
+		m_reloadTime = m_reloadTimeMax;
 	}
 	
 	void Start()

@@ -252,7 +252,7 @@ public class UIPauseMenu : MonoBehaviour {
         		if ( m_btnNext )
         			EZGUIHelpFuncs.EnableGUI( m_btnNext, false, true );
         	} else {
-        		if ( m_btnHome.renderer.enabled ) {
+        		if ( m_btnHome && m_btnHome.renderer.enabled ) {
             		if ( m_btnNext )
             			EZGUIHelpFuncs.EnableGUI( m_btnNext, true, true );
             	}

@@ -87,7 +87,7 @@ public class UIResults : MonoBehaviour {
         		// As in the pause menu, the next button is enabled only while the home button is
         		// rendered; the "next" flag for this level is saved whenever the following level
         		// is unlocked.
-        		if ( m_btnHome.renderer.enabled ) {
+        		if ( m_btnHome && m_btnHome.renderer.enabled ) {
             		if ( m_btnNext )
             			EZGUIHelpFuncs.EnableGUI( m_btnNext, true, true );
             	}
@@ -246,14 +246,14 @@ public class UIResults : MonoBehaviour {
         if ( a_unlockLevel ) {
         
         	//play success sound
-    		if ( m_audioSuccess && m_constantObj.GetComponent<ConstantObj>().GetEffectsEnabled() )
+    		if ( m_audioSuccess && m_constantObj && m_constantObj.GetComponent<ConstantObj>().GetEffectsEnabled() )
     			if ( !m_audioSuccess.audio.isPlaying )
 					m_audioSuccess.audio.Play();
         
         } else {
         	
         	//play fail sound
-    		if ( m_audioFail && m_constantObj.GetComponent<ConstantObj>().GetEffectsEnabled() )
+    		if ( m_audioFail && m_constantObj && m_constantObj.GetComponent<ConstantObj>().GetEffectsEnabled() )
     			if ( !m_audioFail.audio.isPlaying )
 					m_audioFail.audio.Play();
         	

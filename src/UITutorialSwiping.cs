@@ -56,6 +56,7 @@ public class UITutorialSwiping : MonoBehaviour {
 		m_UIPauseMenu = GameObject.FindWithTag("UIPauseMenu");
 		m_constantObj = GameObject.FindWithTag ("ConstantObj");
 		m_levelController = GameObject.FindWithTag ("LevelController");
+		m_UITip = GameObject.FindWithTag ("UITip");
 		
 		if(m_btnClose){ EZGUIHelpFuncs.EnableGUI( m_btnClose , false , true ); }
 		if(m_UISwipeSmall){ EZGUIHelpFuncs.EnableGUI( m_UISwipeSmall , false , true ); }
