@@ -22,8 +22,8 @@ public class AdMobController : MonoBehaviour
     // Use this for initialization
     void Start ()
 	{
-        string[] adool = { "YOUR_TEST_DEVICE_ID" };
-        AdMobAndroid.setTestDevices(adool);
+        string[] testDeviceIds = { "YOUR_TEST_DEVICE_ID" };
+        AdMobAndroid.setTestDevices(testDeviceIds);
  
         if (!_bannerCreated)
         {

@@ -84,10 +84,10 @@ public class ZoneController : MonoBehaviour
 		// Only zone 2's product data is loaded here, under the same id the tap handler buys.
 		if (m_zone2)
 		{
-			string[] lArray = new string[] {m_IAPExt + "zone" + m_zone2.GetComponent<ObjZone>().m_zoneNum};
+			string[] productCodes = new string[] {m_IAPExt + "zone" + m_zone2.GetComponent<ObjZone>().m_zoneNum};
 	
 			if (m_inAppPurchases)
-				m_inAppPurchases.GetComponent<InAppPurchases>().LoadProductData(lArray);
+				m_inAppPurchases.GetComponent<InAppPurchases>().LoadProductData(productCodes);
 		}
 	}
 
