@@ -223,12 +223,10 @@ public class UIPauseMenu : MonoBehaviour {
     	
     	//make sure next btn is only enabled if level is unlocked
     	if ( m_levelController ) {
-		    // The flag is true when the following level is unlocked; if it is not, the next button
-		    // is switched off.
 		    int levelnum = m_levelController.GetComponent<LevelController>().m_currentLevelNum + 1;   
-        	bool locked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
+        	bool unlocked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
         	
-        	if ( !locked ) {
+        	if ( !unlocked ) {
         		if ( m_btnNext )
         			EZGUIHelpFuncs.EnableGUI( m_btnNext, false, true );
         	}
@@ -245,10 +243,10 @@ public class UIPauseMenu : MonoBehaviour {
     public void ShowNextLevelBtn() {
     	if ( m_levelController ) {
 		    int levelnum = m_levelController.GetComponent<LevelController>().m_currentLevelNum + 1;   
-        	bool locked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
+        	bool unlocked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
 
         	//show next level btn or not
-        	if ( !locked ) {
+        	if ( !unlocked ) {
         		if ( m_btnNext )
         			EZGUIHelpFuncs.EnableGUI( m_btnNext, false, true );
         	} else {

@@ -77,10 +77,10 @@ public class UIResults : MonoBehaviour {
     public void ShowNextLevelBtn() {
     	if ( m_levelController ) {
 		    int levelnum = m_levelController.GetComponent<LevelController>().m_currentLevelNum + 1;
-        	bool locked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
+        	bool unlocked = m_levelController.GetComponent<LevelController>().IsLevelUnlocked( levelnum );
 
         	//show next level btn or not
-        	if ( !locked ) {
+        	if ( !unlocked ) {
         		if ( m_btnNext )
         			EZGUIHelpFuncs.EnableGUI( m_btnNext, false, true );
         	} else {
