@@ -94,9 +94,9 @@ public class UIResults : MonoBehaviour {
             	
             	//Hit the next button indication
             	if ( m_levelController ) {
-					int levelnum2 = m_levelController.GetComponent<LevelController>().m_currentLevelNum;
-					int zonenum2 = m_levelController.GetComponent<LevelController>().m_currentZone;
-					EncryptedPlayerPrefs.SetInt( "zone" + zonenum2 + "level" + levelnum2 + "next", 1 );
+					int currentlevelnum = m_levelController.GetComponent<LevelController>().m_currentLevelNum;
+					int zonenum = m_levelController.GetComponent<LevelController>().m_currentZone;
+					EncryptedPlayerPrefs.SetInt( "zone" + zonenum + "level" + currentlevelnum + "next", 1 );
 				}
         	}
         }
