@@ -33,7 +33,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			( a_object.GetComponent( typeof( UITextField ) ) as UITextField ).controlIsEnabled = a_enable;	
 			if ( a_renderOn ) 
 			{
-				( ( a_object.GetComponent( typeof( UITextField ) ) as UITextField ) as Behaviour ).enabled = a_enable;	
+				( a_object.GetComponent( typeof( UITextField ) ) as UITextField ).enabled = a_enable;	
 			}
 		}
 		
@@ -42,7 +42,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			( a_object.GetComponent( typeof( UIButton ) ) as UIButton ).controlIsEnabled = a_enable;	
 			if ( a_renderOn ) 
 			{
-				( ( a_object.GetComponent( typeof( UIButton ) ) as UIButton ) as Behaviour ).enabled = a_enable;	
+				( a_object.GetComponent( typeof( UIButton ) ) as UIButton ).enabled = a_enable;	
 			}
 		}
 		
@@ -51,7 +51,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			( a_object.GetComponent( typeof( UIRadioBtn ) ) as UIRadioBtn ).controlIsEnabled = a_enable;	
 			if ( a_renderOn ) 
 			{
-				( ( a_object.GetComponent( typeof( UIRadioBtn ) ) as UIRadioBtn ) as Behaviour ).enabled = a_enable;	
+				( a_object.GetComponent( typeof( UIRadioBtn ) ) as UIRadioBtn ).enabled = a_enable;	
 			}
 		}
 		
@@ -60,7 +60,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			( a_object.GetComponent( typeof( UIStateToggleBtn ) ) as UIStateToggleBtn ).controlIsEnabled = a_enable;	
 			if ( a_renderOn ) 
 			{
-				( ( a_object.GetComponent( typeof( UIStateToggleBtn ) ) as UIStateToggleBtn ) as Behaviour ).enabled = a_enable;	
+				( a_object.GetComponent( typeof( UIStateToggleBtn ) ) as UIStateToggleBtn ).enabled = a_enable;	
 			}
 		}
 		
@@ -69,7 +69,7 @@ public class EZGUIHelpFuncs : MonoBehaviour
 			( a_object.GetComponent( typeof( UIScrollList ) ) as UIScrollList ).controlIsEnabled = a_enable;	
 			if ( a_renderOn ) 
 			{
-				( ( a_object.GetComponent( typeof( UIScrollList ) ) as UIScrollList ) as Behaviour ).enabled = a_enable;	
+				( a_object.GetComponent( typeof( UIScrollList ) ) as UIScrollList ).enabled = a_enable;	
 			}
 		}
 		
