@@ -1,4 +1,4 @@
-// Jobs of a level: swipes, outcome, results, pause menu, throws and extra balls, unlock tokens,
+// What a level does: swipes, outcome, results, pause menu, throws and extra balls, unlock tokens,
 // tutorials and tips, music and sounds.
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs of the menus: splash, zones, level grid, options, rate prompt, ads, navigation bar.
+// What the menus do: splash, zones, level grid, options, rate prompt, ads, navigation bar.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;

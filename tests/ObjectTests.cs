@@ -1,4 +1,4 @@
-// Jobs of the level objects: hazards, moving parts, blast mode, cameras and layout.
+// What the level objects do: hazards, moving parts, blast mode, cameras and layout.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Rules the jobs rest on: level and zone unlocking, the next-level number, the replay count.
+// Rules the game rests on: level and zone unlocking, the next-level number, the replay count.
 using UnityEngine;
 using Xunit;
 
