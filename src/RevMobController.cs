@@ -84,24 +84,24 @@ public class RevMobController : MonoBehaviour, IRevMobListener
 		{			
 			foreach (string name in m_sceneNamesToShowAd) 
 			{  
-				bool flag = false;
+				bool sceneMatches = false;
 				
 				if(m_sceneNameContainsString)
 				{
 					if(Application.loadedLevelName.Contains(name))
 					{
-						flag = true;
+						sceneMatches = true;
 					}
 				}
 				else
 				{
 					if(Application.loadedLevelName == name)
 					{
-						flag = true;
+						sceneMatches = true;
 					}
 				}
 				
-				if(flag)
+				if(sceneMatches)
 				{	
 					int sceneCount = PlayerPrefs.GetInt(m_sceneCountStr, 0);
 					if(m_debug) print("SC: " + sceneCount + " & SCF: " + m_showAdFrequency);
